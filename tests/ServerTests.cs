@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -75,13 +77,17 @@ namespace Tests
             return gui = Ui.Run(() => { Form f = new ServerTestGUI.ServerTestGUI(); f.Show(); return f; });
         }
 
-        private Form openListening(params string[] entries)
+        private void openListening()
         {
-            writeConfig(entries);
+            writeConfig();
             open();
+            start();
+        }
+
+        private void start()
+        {
             Ui.Click(gui, "cmdStartButton");
             Assert.Equal("Listening on port " + port, Ui.Text(gui, "statusLabel"));
-            return gui;
         }
 
         private void push(string xml, string counter, string count)
@@ -145,6 +151,217 @@ namespace Tests
             Assert.Equal(FinalReport, saved(cwDir, "Final_Report"));
             Assert.Equal(AutoReport, saved(cwDir, "Auto_Report"));
             Assert.Equal(FlipperTest, saved(cwDir, "Test_Message"));
+        }
+
+        [Fact]
+        public void MetalDetectorMessagesAreCountedOnTheirTabShownAndSaved()
+        {
+            openListening();
+            push(metal("METAL"), "MD_COUNT_METALMESSAGE", "1");
+            push(metal("GUARD"), "MD_COUNT_GUARDMESSAGE", "1");
+            push(ProductionReport, "MD_COUNT_PRODUCTIONREPORT", "1");
+            push(MetalTest, "MD_COUNT_TESTMESSAGE", "1");
+
+            Assert.Equal("4", Ui.Text(gui, "MD_COUNT_TOTAL"));
+            Assert.Equal("0", Ui.Text(gui, "CW_COUNT_TOTAL"));
+            Assert.Equal("", Ui.Text(gui, "display"));
+            string display = Ui.Text(gui, "displayMD");
+            Assert.True(display.IndexOf("<Line>1</Line></Test_Message>") < display.IndexOf("name=\"METAL\""));
+            Assert.Equal(metal("METAL"), saved(mdDir, "METAL"));
+            Assert.Equal(metal("GUARD"), saved(mdDir, "GUARD"));
+            Assert.Equal(ProductionReport, saved(mdDir, "MD_3000ProductionReport"));
+            Assert.Equal(MetalTest, saved(mdDir, "Test_Message"));
+            Assert.False(Directory.Exists(cwDir));
+        }
+
+        private static string metal(string name)
+        {
+            return "<?xml version=\"1.0\"?>\n<!DOCTYPE Metaldetector_Message>\n<Metaldetector_Message name=\"" + name + "\"><Line>1</Line></Metaldetector_Message>\n";
+        }
+
+        private static string configValue(string name)
+        {
+            return Regex.Match(File.ReadAllText(configFile()), "<Name>" + name + "</Name>\\s*<Value>([^<]*)").Groups[1].Value;
+        }
+
+        private void selectTab(int index)
+        {
+            Ui.Run(() => { Ui.Find<TabControl>(gui, "XMLServerTabMain").SelectedIndex = index; });
+        }
+
+        [Fact]
+        public void SettingsSelectCancelAndApplyWithTheCopyOfTheOldReports()
+        {
+            string run = Path.Combine(dir, "run");
+            string moved = Path.Combine(dir, "EWK2");
+            Directory.CreateDirectory(run);
+            Directory.CreateDirectory(Path.Combine(dir, "XML"));
+            File.WriteAllText(Path.Combine(dir, "XML", "report.xsl"), "<xsl/>");
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = run;
+            try
+            {
+                openListening();
+                push(FinalReport, "CW_COUNT_FINALREPORT", "1");
+                selectTab(2);
+
+                Ui.Click(gui, "cmdDeselectAll");
+                Ui.Click(gui, "button1");
+                Assert.All(checkBoxes(), c => Assert.False(c));
+                Ui.Click(gui, "cmdSelectAll");
+                Ui.Click(gui, "button4");
+                Assert.All(checkBoxes(), c => Assert.True(c));
+                Ui.Click(gui, "cmdDeselectAll");
+                Ui.Click(gui, "cmdFileCancel");
+                Assert.All(checkBoxes(), c => Assert.True(c));
+
+                check("CW_CHECK_FINALREPORT", false);
+                Ui.SetText(gui, "CW_FOLDERPATH", moved);
+                Ui.Post(() => Ui.Find<Button>(gui, "cmdFileApply").PerformClick());
+                Ui.Answer("One or more XML paths have changed", "Yes");
+
+                Ui.WaitFor(() => File.Exists(Path.Combine(moved, "XML", "report.xsl")), "XML folder copied");
+                Ui.WaitFor(() => Directory.Exists(Path.Combine(moved, "Final_Report")), "old reports copied");
+                Ui.WaitFor(() => configValue("EWK_XMLReportPath") == moved, "Config.xml saved");
+                Assert.Equal(FinalReport, saved(moved, "Final_Report"));
+                Assert.Equal("False", configValue("EWK_FinalReport"));
+                Assert.Equal("0", Ui.Text(gui, "CW_COUNT_FINALREPORT"));
+                Assert.Equal("0", Ui.Text(gui, "CW_COUNT_TOTAL"));
+
+                push(FinalReport, "CW_COUNT_ANYREPORT", "1");
+                Assert.Equal("0", Ui.Text(gui, "CW_COUNT_FINALREPORT"));
+                Assert.Equal(2, Directory.GetFiles(Path.Combine(moved, "Final_Report")).Length);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
+        }
+
+        private bool[] checkBoxes()
+        {
+            List<bool> states = new List<bool>();
+            Ui.Run(() => collect(gui, states));
+            Assert.Equal(23, states.Count);
+            return states.ToArray();
+        }
+
+        private static void collect(Control parent, List<bool> states)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is CheckBox) { states.Add(((CheckBox)c).Checked); }
+                collect(c, states);
+            }
+        }
+
+        [Fact]
+        public void TabSwitchAsksToSaveAndReturnOnTheSettingsTabSaves()
+        {
+            writeConfig();
+            open();
+            selectTab(2);
+            check("CW_CHECK_AUTOREPORT", false);
+            Ui.Post(() => selectTab(0));
+            Ui.Answer("Save changes", "Yes");
+            Ui.WaitFor(() => configValue("EWK_AutoReport") == "False", "saved on Yes");
+
+            selectTab(2);
+            check("CW_CHECK_ENTRYREPORT", false);
+            Ui.Post(() => selectTab(0));
+            Ui.Answer("Save changes", "No");
+            Ui.WaitFor(() => isChecked("CW_CHECK_ENTRYREPORT"), "restored on No");
+            Assert.Equal("True", configValue("EWK_EntryReport"));
+
+            selectTab(2);
+            Ui.SetText(gui, "textLocalServerPort", "12345");
+            Ui.Call(gui, "XMLServerTabMain_KeyDown", Ui.Find<TabControl>(gui, "XMLServerTabMain"), new KeyEventArgs(Keys.Return));
+            Assert.Equal("12345", configValue("LocalServerPort"));
+        }
+
+        [Fact]
+        public void ConfigDefaultsOnFirstStartAreReadBackAndThePortReachesTheModule()
+        {
+            File.Delete(configFile());
+            open();
+            Ui.Run(() => gui.Dispose());
+            Assert.Equal("60000", configValue("LocalServerPort"));
+            Assert.Equal(23, Regex.Matches(File.ReadAllText(configFile()), "<Value>True</Value>").Count);
+
+            writeConfig("EWK_FinalReport", "False", "MD_GuardMessage", "False");
+            File.WriteAllText(configFile(), Regex.Replace(File.ReadAllText(configFile()), "\\s*<Param>\\s*<Name>EWK_RandomSample</Name>[^/]*</Value>\\s*</Param>", ""));
+            open();
+            start();
+            Assert.Equal(port.ToString(), Ui.Text(gui, "textLocalServerPort"));
+            Assert.Equal(cwDir, Ui.Text(gui, "CW_FOLDERPATH"));
+            Assert.Equal(mdDir, Ui.Text(gui, "MD_FOLDERPATH"));
+            Assert.False(isChecked("CW_CHECK_FINALREPORT"));
+            Assert.False(isChecked("MD_CHECK_GUARDMESSAGE"));
+            Assert.True(isChecked("CW_CHECK_TESTMESSAGE"));
+            Assert.False(isChecked("CW_CHECK_RANDOMSAMPLE"));
+        }
+
+        [Fact]
+        public void ClearEmptiesDisplayAndCountersAndExitClosesTheWindow()
+        {
+            openListening();
+            push(FinalReport, "CW_COUNT_FINALREPORT", "1");
+            Ui.Click(gui, "cmdClearbutton");
+            Assert.Equal("", Ui.Text(gui, "display"));
+            Assert.Equal("0", Ui.Text(gui, "CW_COUNT_TOTAL"));
+            push(AutoReport, "CW_COUNT_AUTOREPORT", "1");
+            Assert.DoesNotContain("Final_Report", Ui.Text(gui, "display"));
+
+            Ui.Click(gui, "cmdExit");
+            Assert.True(gui.IsDisposed);
+        }
+
+        [Fact]
+        public void ModuleErrorReachesTheErrorBox()
+        {
+            openListening();
+            new TcpClient("127.0.0.1", port).Close();
+            Ui.Answer("ERROR", "OK");
+            StringBuilder st = new StringBuilder(1000);
+            DLLWrapperLibrary.ServerModuleWrapper server = (DLLWrapperLibrary.ServerModuleWrapper)Ui.Field(gui, "server");
+            Assert.True(server.getServerErrorMessage(st, st.Capacity));
+            Assert.Equal("Empty message received from 127.0.0.1", st.ToString());
+        }
+
+        [Fact]
+        public void TypeSwitchedOffFallsToAnyOtherAndNothingIsCountedWithThatOffToo()
+        {
+            writeConfig("EWK_FinalReport", "False", "MD_MetalMessage", "False");
+            open();
+            Assert.True((bool)Ui.Call(gui, "checkIfToSaveAndIncCounter", "Final_Report", false));
+            Assert.True((bool)Ui.Call(gui, "checkIfToSaveAndIncCounter", "METAL", true));
+            Assert.Equal(1, (int)Ui.Field(gui, "m_countEwkAnyReport"));
+            Assert.Equal(0, (int)Ui.Field(gui, "m_countEwkFinalRep"));
+            Assert.Equal(1, (int)Ui.Field(gui, "m_countMdAnyReport"));
+            Assert.Equal(0, (int)Ui.Field(gui, "m_countMdMetalMsg"));
+
+            selectTab(2);
+            check("CW_CHECK_ANYREPORT", false);
+            check("MD_CHECK_ANYREPORT", false);
+            Ui.Click(gui, "cmdFileApply");
+            Assert.False((bool)Ui.Call(gui, "checkIfToSaveAndIncCounter", "Final_Report", false));
+            Assert.False((bool)Ui.Call(gui, "checkIfToSaveAndIncCounter", "METAL", true));
+            Assert.Equal(0, (int)Ui.Field(gui, "m_countEwkTotal"));
+            Assert.Equal(0, (int)Ui.Field(gui, "m_countMdTotal"));
+        }
+
+        [Fact]
+        public void DisplayKeepsTheNewestTwentyNewestFirst()
+        {
+            writeConfig();
+            open();
+            string expected = "";
+            for (int i = 1; i <= 21; i++)
+            {
+                Ui.Run(() => ((ServerTestGUI.ServerTestGUI)gui).setText("[" + i + "]"));
+                expected = i > 1 ? "[" + i + "]" + expected : expected;
+            }
+            Assert.Equal(expected, Ui.Text(gui, "display"));
         }
     }
 }

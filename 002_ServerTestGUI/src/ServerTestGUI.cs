@@ -837,6 +837,7 @@ namespace ServerTestGUI
             this.textLocalServerPort.Size = new System.Drawing.Size(102, 20);
             this.textLocalServerPort.TabIndex = 6;
             this.textLocalServerPort.Text = "60000";
+            this.textLocalServerPort.TextChanged += new System.EventHandler(this.textLocalServerPort_TextChanged);
             // 
             // label20
             // 
