@@ -53,7 +53,9 @@ char *cwxml_read_all(int fd, size_t *len)
     size_t cap = 4096, n = 0;
     char *buf = malloc(cap);
     ssize_t r;
-    while ((r = recv(fd, buf + n, cap - n - 1, 0)) > 0) {
+    while ((r = recv(fd, buf + n, cap - n - 1, 0)) > 0 || (r < 0 && errno == EINTR)) {
+        if (r < 0)
+            continue;
         n += (size_t)r;
         if (cap - n < 2)
             buf = realloc(buf, cap *= 2);
@@ -68,12 +70,31 @@ int cwxml_send_all(int fd, const char *data, size_t len)
 {
     while (len > 0) {
         ssize_t w = send(fd, data, len, MSG_NOSIGNAL);
+        if (w < 0 && errno == EINTR)
+            continue;
         if (w <= 0)
             return -1;
         data += w;
         len -= (size_t)w;
     }
     return 0;
+}
+
+/* connect() that a signal does not break off: the runtime's signals reach threads in native code. */
+static int connect_fd(int fd, const struct sockaddr *sa, socklen_t len)
+{
+    struct pollfd p = {fd, POLLOUT, 0};
+    int err = 0;
+    socklen_t n = sizeof err;
+    if (connect(fd, sa, len) == 0)
+        return 0;
+    if (errno != EINTR)
+        return -1;
+    while (poll(&p, 1, -1) < 0 && errno == EINTR)
+        ;
+    getsockopt(fd, SOL_SOCKET, SO_ERROR, &err, &n);
+    errno = err;
+    return err ? -1 : 0;
 }
 
 /* Connects to host:port; on failure returns -1 with a text in err. */
@@ -90,7 +111,7 @@ int cwxml_connect(const char *host, int port, char *err, size_t errlen)
     }
     for (ai = res; ai; ai = ai->ai_next) {
         fd = socket(ai->ai_family, ai->ai_socktype, ai->ai_protocol);
-        if (fd >= 0 && connect(fd, ai->ai_addr, ai->ai_addrlen) == 0)
+        if (fd >= 0 && connect_fd(fd, ai->ai_addr, ai->ai_addrlen) == 0)
             break;
         snprintf(err, errlen, "Unable to connect to %s:%d: %s", host, port, strerror(errno));
         if (fd >= 0)
@@ -128,33 +149,26 @@ static message_stack *new_stack(char *xml, const char *ip)
     return s;
 }
 
-static void set_error(module *m, const char *fmt, ...)
+/* Sets the error (ERROR_CALLBACK) or status (STATUS_CALLBACK) text; notify calls its callback. */
+static void set_text(module *m, int type, int notify, const char *fmt, ...)
 {
     va_list ap;
     alert_fn cb;
     pthread_mutex_lock(&m->lock);
     va_start(ap, fmt);
-    vsnprintf(m->error, sizeof m->error, fmt, ap);
+    if (type == ERROR_CALLBACK)
+        vsnprintf(m->error, sizeof m->error, fmt, ap);
+    else
+        vsnprintf(m->status, sizeof m->status, fmt, ap);
     va_end(ap);
-    cb = m->error_cb;
-    pthread_mutex_unlock(&m->lock);
-    if (cb)
-        cb();
-}
-
-static void set_status(module *m, int notify, const char *fmt, ...)
-{
-    va_list ap;
-    alert_fn cb;
-    pthread_mutex_lock(&m->lock);
-    va_start(ap, fmt);
-    vsnprintf(m->status, sizeof m->status, fmt, ap);
-    va_end(ap);
-    cb = m->status_cb;
+    cb = type == ERROR_CALLBACK ? m->error_cb : m->status_cb;
     pthread_mutex_unlock(&m->lock);
     if (notify && cb)
         cb();
 }
+
+#define set_error(m, ...) set_text(m, ERROR_CALLBACK, 1, __VA_ARGS__)
+#define set_status(m, notify, ...) set_text(m, STATUS_CALLBACK, notify, __VA_ARGS__)
 
 static int read_config(char *ip, size_t iplen, int *remotePort, int *localPort)
 {

@@ -181,7 +181,7 @@ namespace Tests
 
         private static string configValue(string name)
         {
-            return Regex.Match(File.ReadAllText(configFile()), "<Name>" + name + "</Name>\\s*<Value>([^<]*)").Groups[1].Value;
+            return Regex.Match(Ui.Run(() => File.ReadAllText(configFile())), "<Name>" + name + "</Name>\\s*<Value>([^<]*)").Groups[1].Value;
         }
 
         private void selectTab(int index)

@@ -29,7 +29,7 @@ namespace DLLWrapperLibrary
         {
             parent = parentApp;
 
-            //create C++ server module, called server
+            //create native server module, called server
             server = DLLWrapper.CreateCWXmlServerModule();
 
             // The delegates are kept in fields so the garbage collector cannot reclaim them while
