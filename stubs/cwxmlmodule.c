@@ -382,32 +382,14 @@ static void receive_one(module *m, int fd)
         free(xml);
 }
 
-static void *listener(void *arg)
+/* Accepts documents on fd until stopMonitoring. */
+static void serve(module *m, int fd, int port)
 {
-    module *m = arg;
-    char ip[512];
-    int remotePort, localPort = 0, fd, stop, destroyed;
-
-    if (!read_config(ip, sizeof ip, &remotePort, &localPort) || localPort <= 0) {
-        pthread_mutex_lock(&m->lock);
-        m->running = 0;
-        pthread_mutex_unlock(&m->lock);
-        set_status(m, 1, "No local port in %s", CONFIG_FILE);
-        return NULL;
-    }
-    if ((fd = open_listener(localPort)) < 0) {
-        int e = errno;
-        pthread_mutex_lock(&m->lock);
-        m->running = 0;
-        pthread_mutex_unlock(&m->lock);
-        set_status(m, 1, "Unable to listen on port %d: %s", localPort, strerror(e));
-        return NULL;
-    }
+    int stop;
     pthread_mutex_lock(&m->lock);
     m->listening = 1;
     pthread_mutex_unlock(&m->lock);
-    set_status(m, 1, "Listening on port %d", localPort);
-
+    set_status(m, 1, "Listening on port %d", port);
     for (;;) {
         struct pollfd p = {fd, POLLIN, 0};
         pthread_mutex_lock(&m->lock);
@@ -423,6 +405,21 @@ static void *listener(void *arg)
     }
     close(fd);
     set_status(m, 0, "Server stopped");
+}
+
+static void *listener(void *arg)
+{
+    module *m = arg;
+    char ip[512];
+    int remotePort, localPort = 0, fd, destroyed;
+
+    if (!read_config(ip, sizeof ip, &remotePort, &localPort) || localPort <= 0)
+        set_status(m, 1, "No local port in %s", CONFIG_FILE);
+    else if ((fd = open_listener(localPort)) < 0)
+        set_status(m, 1, "Unable to listen on port %d: %s", localPort, strerror(errno));
+    else
+        serve(m, fd, localPort);
+
     pthread_mutex_lock(&m->lock);
     m->listening = m->running = 0;
     destroyed = m->destroyed;

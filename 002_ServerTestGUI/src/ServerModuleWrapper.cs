@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Threading;
 using CWXmlStack;
 using ServerTestGUI;
 
@@ -17,6 +18,10 @@ namespace DLLWrapperLibrary
         private AlertFunction exportAlertError;
         private ReportFunction exportReport;
         /// <summary>
+        /// Context of the thread that created the wrapper, the window's UI thread.
+        /// </summary>
+        private SynchronizationContext context;
+        /// <summary>
         /// Handle returned by the native library, released in the finalizer.
         /// </summary>
         private IntPtr server;
@@ -28,6 +33,7 @@ namespace DLLWrapperLibrary
         public ServerModuleWrapper(ServerAppInterface parentApp)
         {
             parent = parentApp;
+            context = SynchronizationContext.Current;
 
             //create native server module, called server
             server = DLLWrapper.CreateCWXmlServerModule();
@@ -71,7 +77,9 @@ namespace DLLWrapperLibrary
         /// </summary>
         public void alertErrorFromDLL()
         {
-            parent.alertServerError();
+            // Unlike alert and alertReport, alertServerError does not move itself onto the UI
+            // thread, and the box it shows must not be made on the native listener thread.
+            context.Send(delegate { parent.alertServerError(); }, null);
         }
 
         /// <summary>
