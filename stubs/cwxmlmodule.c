@@ -149,6 +149,37 @@ static message_stack *new_stack(char *xml, const char *ip)
     return s;
 }
 
+/* Set in the listener thread. Mono keeps a native thread that has called into managed code
+   registered until the thread ends and waits for it when the program exits, so the listener makes
+   each callback from a short thread of its own. */
+static __thread int in_listener;
+
+typedef struct {
+    alert_fn alert;
+    report_fn report;
+    void *stack;
+} callback;
+
+static void *run_callback(void *arg)
+{
+    callback *c = arg;
+    if (c->report)
+        c->report(c->stack);
+    else
+        c->alert();
+    return NULL;
+}
+
+static void call_back(alert_fn alert, report_fn report, void *stack)
+{
+    callback c = {alert, report, stack};
+    pthread_t t;
+    if (in_listener && pthread_create(&t, NULL, run_callback, &c) == 0)
+        pthread_join(t, NULL);
+    else
+        run_callback(&c);
+}
+
 /* Sets the error (ERROR_CALLBACK) or status (STATUS_CALLBACK) text; notify calls its callback. */
 static void set_text(module *m, int type, int notify, const char *fmt, ...)
 {
@@ -164,7 +195,7 @@ static void set_text(module *m, int type, int notify, const char *fmt, ...)
     cb = type == ERROR_CALLBACK ? m->error_cb : m->status_cb;
     pthread_mutex_unlock(&m->lock);
     if (notify && cb)
-        cb();
+        call_back(cb, NULL, NULL);
 }
 
 #define set_error(m, ...) set_text(m, ERROR_CALLBACK, 1, __VA_ARGS__)
@@ -377,7 +408,7 @@ static void receive_one(module *m, int fd)
     cb = m->report_cb;
     pthread_mutex_unlock(&m->lock);
     if (cb)
-        cb(new_stack(xml, ip));
+        call_back(NULL, cb, new_stack(xml, ip));
     else
         free(xml);
 }
@@ -413,6 +444,7 @@ static void *listener(void *arg)
     char ip[512];
     int remotePort, localPort = 0, fd, destroyed;
 
+    in_listener = 1;
     if (!read_config(ip, sizeof ip, &remotePort, &localPort) || localPort <= 0)
         set_status(m, 1, "No local port in %s", CONFIG_FILE);
     else if ((fd = open_listener(localPort)) < 0)

@@ -217,12 +217,14 @@ namespace Tests
 
                 check("CW_CHECK_FINALREPORT", false);
                 Ui.SetText(gui, "CW_FOLDERPATH", moved);
+                Ui.SetText(gui, "MD_FOLDERPATH", Path.Combine(dir, "MD2"));
                 Ui.Post(() => Ui.Find<Button>(gui, "cmdFileApply").PerformClick());
                 Ui.Answer("One or more XML paths have changed", "Yes");
 
                 Ui.WaitFor(() => File.Exists(Path.Combine(moved, "XML", "report.xsl")), "XML folder copied");
                 Ui.WaitFor(() => Directory.Exists(Path.Combine(moved, "Final_Report")), "old reports copied");
                 Ui.WaitFor(() => configValue("EWK_XMLReportPath") == moved, "Config.xml saved");
+                Assert.Equal(Path.Combine(dir, "MD2"), configValue("MD_XMLReportPath"));
                 Assert.Equal(FinalReport, saved(moved, "Final_Report"));
                 Assert.Equal("False", configValue("EWK_FinalReport"));
                 Assert.Equal("0", Ui.Text(gui, "CW_COUNT_FINALREPORT"));
@@ -277,6 +279,24 @@ namespace Tests
             Ui.SetText(gui, "textLocalServerPort", "12345");
             Ui.Call(gui, "XMLServerTabMain_KeyDown", Ui.Find<TabControl>(gui, "XMLServerTabMain"), new KeyEventArgs(Keys.Return));
             Assert.Equal("12345", configValue("LocalServerPort"));
+
+            foreach (string box in new string[] { "textLocalServerPort", "CW_CHECK_INTERMEDIATEREPORT", "MD_CHECK_ANYREPORT", "MD_CHECK_REMOTEMESSAGE", "MD_CHECK_TESTREPORT", "MD_CHECK_EVENTMESSAGE" })
+            {
+                Ui.Click(gui, "cmdFileApply");
+                Ui.Run(() => { Control c = Ui.Find<Control>(gui, box); if (c is CheckBox) { ((CheckBox)c).Checked = false; } else { c.Text = "12346"; } });
+                Assert.True(Ui.Run(() => Ui.Find<Button>(gui, "cmdFileApply").Enabled), box);
+            }
+
+            Ui.SetText(gui, "textLocalServerPort", "abc");
+            Ui.Post(() => Ui.Find<Button>(gui, "cmdFileApply").PerformClick());
+            Ui.Answer("Port Error", "OK");
+            Ui.WaitFor(() => Ui.Text(gui, "textLocalServerPort") == "12346", "port put back");
+            Ui.WaitFor(() => configValue("LocalServerPort") == "12346" && configValue("MD_EventMessage") == "False", "saved without the bad port");
+
+            Ui.Run(() => gui.Dispose());
+            writeConfig("LocalServerPort", "abc");
+            open();
+            Assert.Equal("60000", Ui.Text(gui, "textLocalServerPort"));
         }
 
         [Fact]

@@ -891,6 +891,7 @@ namespace ServerTestGUI
             this.MD_CHECK_ANYREPORT.TabIndex = 13;
             this.MD_CHECK_ANYREPORT.Text = "Any other Report";
             this.MD_CHECK_ANYREPORT.UseVisualStyleBackColor = true;
+            this.MD_CHECK_ANYREPORT.CheckedChanged += new System.EventHandler(this.CheckedChanged);
             // 
             // MD_CHECK_REMOTEMESSAGE
             // 
@@ -901,6 +902,7 @@ namespace ServerTestGUI
             this.MD_CHECK_REMOTEMESSAGE.TabIndex = 12;
             this.MD_CHECK_REMOTEMESSAGE.Text = "Remote Message";
             this.MD_CHECK_REMOTEMESSAGE.UseVisualStyleBackColor = true;
+            this.MD_CHECK_REMOTEMESSAGE.CheckedChanged += new System.EventHandler(this.CheckedChanged);
             // 
             // MD_CHECK_TESTREPORT
             // 
@@ -911,6 +913,7 @@ namespace ServerTestGUI
             this.MD_CHECK_TESTREPORT.TabIndex = 11;
             this.MD_CHECK_TESTREPORT.Text = "Test Report";
             this.MD_CHECK_TESTREPORT.UseVisualStyleBackColor = true;
+            this.MD_CHECK_TESTREPORT.CheckedChanged += new System.EventHandler(this.CheckedChanged);
             // 
             // MD_CHECK_EVENTMESSAGE
             // 
@@ -921,6 +924,7 @@ namespace ServerTestGUI
             this.MD_CHECK_EVENTMESSAGE.TabIndex = 10;
             this.MD_CHECK_EVENTMESSAGE.Text = "Event Message";
             this.MD_CHECK_EVENTMESSAGE.UseVisualStyleBackColor = true;
+            this.MD_CHECK_EVENTMESSAGE.CheckedChanged += new System.EventHandler(this.CheckedChanged);
             // 
             // button1
             // 
@@ -1112,6 +1116,7 @@ namespace ServerTestGUI
             this.CW_CHECK_INTERMEDIATEREPORT.TabIndex = 5;
             this.CW_CHECK_INTERMEDIATEREPORT.Text = "Intermediate_Report";
             this.CW_CHECK_INTERMEDIATEREPORT.UseVisualStyleBackColor = true;
+            this.CW_CHECK_INTERMEDIATEREPORT.CheckedChanged += new System.EventHandler(this.CheckedChanged);
             // 
             // cmdDeselectAll
             // 
@@ -1505,8 +1510,7 @@ namespace ServerTestGUI
             changes_made = false;
 
             DLLWrapperLibrary.DLLWrapper.CreateCWXmlClientModule();
-            // Convert.ToInt32 throws FormatException when the port box holds non-numeric text, for
-            // example the "NOTEXISTING" sentinel when the LocalServerPort entry is missing.
+            // loadConfig takes only a numeric port, so the port box holds a number here.
             DLLWrapperLibrary.DLLWrapper.writeConfigurationFile("", 0, Convert.ToInt32(textLocalServerPort.Text));
         }
 
@@ -1580,6 +1584,13 @@ namespace ServerTestGUI
 
             prev.CW_FolderPath = CW_FOLDERPATH.Text;
             prev.MD_FolderPath = MD_FOLDERPATH.Text;
+            int port;
+            if (!Int32.TryParse(textLocalServerPort.Text, out port))
+            {
+                // A port that is not a number is not taken; the last applied port goes back.
+                MessageBox.Show("The local server port must be a number.", "Port Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                textLocalServerPort.Text = prev.textLocalServerPort;
+            }
             prev.textLocalServerPort = textLocalServerPort.Text;
         }
 
@@ -1596,8 +1607,9 @@ namespace ServerTestGUI
             string text = File.ReadAllText(FILENAME);
             string value = "";
 
-            // Path and port entries are taken as they stand. If an entry is missing, the
-            // "NOTEXISTING" sentinel from loadParam becomes the text.
+            // Path entries are taken as they stand. If an entry is missing, the "NOTEXISTING"
+            // sentinel from loadParam becomes the text. A port that is missing or not a number
+            // leaves the current port.
             value = loadParam(text, "EWK_XMLReportPath");
             CW_FOLDERPATH.Text = value;
             prev.CW_FolderPath = value;
@@ -1607,8 +1619,12 @@ namespace ServerTestGUI
             prev.MD_FolderPath = value;
 
             value = loadParam(text, "LocalServerPort");
-            textLocalServerPort.Text = value;
-            prev.textLocalServerPort = value;
+            int port;
+            if (Int32.TryParse(value, out port))
+            {
+                textLocalServerPort.Text = value;
+                prev.textLocalServerPort = value;
+            }
 
             value = loadParam(text, "EWK_TestMessage");
             if (value == "True")
@@ -1985,8 +2001,8 @@ namespace ServerTestGUI
             } // sw is automatically disposed
             
             // After every save the client module is created again and given the current port, so a
-            // changed port is passed on here. This throws the same FormatException if the port
-            // text is not a number.
+            // changed port is passed on here. The port box holds a number, as
+            // StorePreferenceSettings and loadConfig take no other.
             DLLWrapperLibrary.DLLWrapper.CreateCWXmlClientModule();
             DLLWrapperLibrary.DLLWrapper.writeConfigurationFile("", 0, Convert.ToInt32(textLocalServerPort.Text));
         }
@@ -2061,25 +2077,19 @@ namespace ServerTestGUI
         }
 
         /// <summary>
-        /// This empties only the checkweigher text box and resets the counters of both devices. It
-        /// empties only the message buffer of the device that sent the last report.
+        /// This empties the text boxes, the counters and the message buffers of both devices.
         /// </summary>
         private void cmdClearbutton_Click(object sender, EventArgs e)
         {
             display.Text = "";
+            displayMD.Text = "";
 
             clearFields();
 
-            if (m_isMD3000)
-            {
-                clear_MD_XML_String();
-                m_MD_XML_String_pos = 0;
-            }
-            else
-            {
-                clear_EWK_XML_String();
-                m_EWK_XML_String_pos = 0;
-            }
+            clear_MD_XML_String();
+            m_MD_XML_String_pos = 0;
+            clear_EWK_XML_String();
+            m_EWK_XML_String_pos = 0;
         }
 
         #endregion
@@ -2549,9 +2559,7 @@ namespace ServerTestGUI
         }
 
         /// <summary>
-        /// Only checkboxes wired to this handler mark unsaved changes. The metal detector any,
-        /// remote, test report and event boxes and the checkweigher intermediate box are not wired
-        /// to it.
+        /// Every report checkbox is wired to this handler, so toggling one marks unsaved changes.
         /// </summary>
         private void CheckedChanged(object sender, EventArgs e)
         {
@@ -2581,7 +2589,7 @@ namespace ServerTestGUI
             }
             string arguments = "/E /Y /I \"" + curDir + "\\..\\XML\" \"" + to + "\\XML\"";
 
-            System.Diagnostics.Process.Start("xcopy", arguments);
+            System.Diagnostics.Process.Start("xcopy", arguments)?.Dispose();
         }
 
         /// <summary>
@@ -2601,7 +2609,7 @@ namespace ServerTestGUI
             }
             string arguments = "/E /Y /I \"" + from + "\" \"" + to + "\"";
 
-            System.Diagnostics.Process.Start("xcopy", arguments);
+            System.Diagnostics.Process.Start("xcopy", arguments)?.Dispose();
         }
 
         /// <summary>
@@ -2647,13 +2655,12 @@ namespace ServerTestGUI
                         {
                             oldOutPath += "\\";
                         }
-                        // GetDirectories throws DirectoryNotFoundException if the old folder no
-                        // longer exists. Only the top level is listed, and each subfolder other
-                        // than "XML" is copied whole. Example: old path D:\old with subfolders XML
-                        // and Final_Report gives one copy, D:\old\Final_Report to
-                        // <new>\Final_Report.
+                        // An old folder that was never created has nothing to copy. Only the top
+                        // level is listed, and each subfolder other than "XML" is copied whole.
+                        // Example: old path D:\old with subfolders XML and Final_Report gives one
+                        // copy, D:\old\Final_Report to <new>\Final_Report.
                         DirectoryInfo dir = new DirectoryInfo(checkAgainstWithLastC);
-                        DirectoryInfo[] directories = dir.GetDirectories();
+                        DirectoryInfo[] directories = dir.Exists ? dir.GetDirectories() : new DirectoryInfo[0];
 
                         foreach (DirectoryInfo d in directories)
                         {
@@ -2682,7 +2689,7 @@ namespace ServerTestGUI
                             oldOutPath += "\\";
                         }
                         DirectoryInfo dir = new DirectoryInfo(checkAgainstWithLastC);
-                        DirectoryInfo[] directories = dir.GetDirectories();
+                        DirectoryInfo[] directories = dir.Exists ? dir.GetDirectories() : new DirectoryInfo[0];
 
                         foreach (DirectoryInfo d in directories)
                         {
@@ -2797,6 +2804,7 @@ namespace ServerTestGUI
 
         private void textLocalServerPort_TextChanged(object sender, EventArgs e)
         {
+            cmdFileApply.Enabled = true;
             changes_made = true;
         }
 
