@@ -280,10 +280,13 @@ namespace Tests
             Ui.Call(gui, "XMLServerTabMain_KeyDown", Ui.Find<TabControl>(gui, "XMLServerTabMain"), new KeyEventArgs(Keys.Return));
             Assert.Equal("12345", configValue("LocalServerPort"));
 
-            foreach (string box in new string[] { "textLocalServerPort", "CW_CHECK_INTERMEDIATEREPORT", "MD_CHECK_ANYREPORT", "MD_CHECK_REMOTEMESSAGE", "MD_CHECK_TESTREPORT", "MD_CHECK_EVENTMESSAGE" })
+            Ui.Click(gui, "cmdFileApply");
+            Ui.SetText(gui, "textLocalServerPort", "12346");
+            Assert.True(Ui.Run(() => Ui.Find<Button>(gui, "cmdFileApply").Enabled), "port");
+            foreach (string box in new string[] { "CW_CHECK_INTERMEDIATEREPORT", "MD_CHECK_ANYREPORT", "MD_CHECK_REMOTEMESSAGE", "MD_CHECK_TESTREPORT", "MD_CHECK_EVENTMESSAGE" })
             {
                 Ui.Click(gui, "cmdFileApply");
-                Ui.Run(() => { Control c = Ui.Find<Control>(gui, box); if (c is CheckBox) { ((CheckBox)c).Checked = false; } else { c.Text = "12346"; } });
+                check(box, false);
                 Assert.True(Ui.Run(() => Ui.Find<Button>(gui, "cmdFileApply").Enabled), box);
             }
 
