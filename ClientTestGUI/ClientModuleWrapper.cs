@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using DLLWrapperLibrary;
@@ -498,10 +497,10 @@ namespace ClientTestGUI
         public CWXmlDataWrapper loadProductTypeMD(string lineno, string articleno)
         {
 
-            // Uses the literal command number "5", the same as XML_CMD_LOAD_PRODUCTTYPE, but with
-            // a different parameter layout. The article goes in p1, p2 is left empty, and the line
-            // number goes in p3 in place of the batch index.
-            CWXmlDataWrapper msg = sendCommandMD("5", articleno, "", lineno);
+            // The same command number as the checkweigher's, but with a different parameter
+            // layout. The article goes in p1, p2 is left empty, and the line number goes in p3 in
+            // place of the batch index.
+            CWXmlDataWrapper msg = sendCommandMD(Constants.XML_CMD_LOAD_PRODUCTTYPE, articleno, "", lineno);
             if (msg != null)
             {
                 return msg;
@@ -517,9 +516,9 @@ namespace ClientTestGUI
         public CWXmlDataWrapper startBatchMD(string batchno, string lineno)
         {
 
-            // "7" is the start batch number. The batch number goes in p2 and the line number in
-            // p3. p1 stays empty because the metal detector takes no article here.
-            CWXmlDataWrapper msg = sendCommandMD("7", "", batchno, lineno);
+            // The batch number goes in p2 and the line number in p3. p1 stays empty because the
+            // metal detector takes no article here.
+            CWXmlDataWrapper msg = sendCommandMD(Constants.XML_CMD_START_BATCH, "", batchno, lineno);
             if (msg != null)
             {
                 return msg;
@@ -531,11 +530,10 @@ namespace ClientTestGUI
         }
 
 
-        public CWXmlDataWrapper startBathWithTypeMD(string articleno, string batchno, string lineno)
+        public CWXmlDataWrapper startBatchWithTypeMD(string articleno, string batchno, string lineno)
         {
-            // "6" means start batch with a product type. The line number takes the p3 slot used
-            // for batchIndex on the checkweigher.
-            CWXmlDataWrapper msg = sendCommandMD("6", articleno, batchno, lineno);
+            // The line number takes the p3 slot used for batchIndex on the checkweigher.
+            CWXmlDataWrapper msg = sendCommandMD(Constants.XML_CMD_START_BATCH_WITH_PRODUCTTYPE, articleno, batchno, lineno);
             if (msg != null)
             {
                 return msg;
@@ -549,8 +547,8 @@ namespace ClientTestGUI
         public CWXmlDataWrapper stopBatchMD(string lineno)
         {
 
-            // "8" means stop batch. Only p3 carries the line number.
-            CWXmlDataWrapper msg = sendCommandMD("8", "", "", lineno);
+            // Only p3 carries the line number.
+            CWXmlDataWrapper msg = sendCommandMD(Constants.XML_CMD_STOP_BATCH, "", "", lineno);
             if (msg != null)
             {
                 return msg;
@@ -564,9 +562,7 @@ namespace ClientTestGUI
 
         public CWXmlDataWrapper getMD3000Status()
         {
-            // "1001" equals XML_CMD_GET_MD3000_STATUS. The literal and the constant must stay in
-            // step.
-            CWXmlDataWrapper msg = sendCommandMD("1001", "", "", "");
+            CWXmlDataWrapper msg = sendCommandMD(Constants.XML_CMD_GET_MD3000_STATUS, "", "", "");
             if (msg != null)
             {
                 return msg;
@@ -580,9 +576,9 @@ namespace ClientTestGUI
 
         public CWXmlDataWrapper setDateAndTimeMD()
         {                        
-            // Same date-time handoff as the checkweigher version, but sent as "10" through the
-            // metal detector address and port.
-            CWXmlDataWrapper msg = sendCommandMD("10", System.Runtime.InteropServices.Marshal.PtrToStringAnsi(DLLWrapper.getDateTime()));
+            // Same date-time handoff as the checkweigher version, but sent through the metal
+            // detector address and port.
+            CWXmlDataWrapper msg = sendCommandMD(Constants.XML_CMD_SET_DATE_TIME, System.Runtime.InteropServices.Marshal.PtrToStringAnsi(DLLWrapper.getDateTime()));
             if (msg != null)
             {
                 return msg;
@@ -596,9 +592,9 @@ namespace ClientTestGUI
 
         public CWXmlDataWrapper getMDTestMessage(string lineno)
         {
-            // "1006" equals XML_CMD_MD3000_TEST_REQUEST. Here the line number goes in p1, unlike
-            // the other metal detector commands, which put it in p3.
-            CWXmlDataWrapper msg = sendCommandMD("1006", lineno);
+            // Here the line number goes in p1, unlike the other metal detector commands, which put
+            // it in p3.
+            CWXmlDataWrapper msg = sendCommandMD(Constants.XML_CMD_MD3000_TEST_REQUEST, lineno);
             if (msg != null)
             {
                 return msg;

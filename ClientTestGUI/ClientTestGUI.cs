@@ -742,7 +742,7 @@ namespace ClientTestGUI
 
         private void cmdStartBatchWithTypeMD_Click(object sender, EventArgs e)
         {
-            showAnswer(answerMD, client.startBathWithTypeMD(MD_ArticleNo.Text, MD_BatchNo.Text, MD_LineNo.Text));
+            showAnswer(answerMD, client.startBatchWithTypeMD(MD_ArticleNo.Text, MD_BatchNo.Text, MD_LineNo.Text));
         }
 
         private void cmdStopBatchMD_Click(object sender, EventArgs e)
