@@ -100,8 +100,8 @@ namespace ServerTestGUI
             this.MD_CHECK_REMOTEMESSAGE = new System.Windows.Forms.CheckBox();
             this.MD_CHECK_TESTREPORT = new System.Windows.Forms.CheckBox();
             this.MD_CHECK_EVENTMESSAGE = new System.Windows.Forms.CheckBox();
-            this.button1 = new System.Windows.Forms.Button();
-            this.button4 = new System.Windows.Forms.Button();
+            this.cmdDeselectAllMD = new System.Windows.Forms.Button();
+            this.cmdSelectAllMD = new System.Windows.Forms.Button();
             this.MD_CHECK_GUARDMESSAGE = new System.Windows.Forms.CheckBox();
             this.MD_CHECK_TESTMESSAGE = new System.Windows.Forms.CheckBox();
             this.MD_CHECK_METALMESSAGE = new System.Windows.Forms.CheckBox();
@@ -865,8 +865,8 @@ namespace ServerTestGUI
             this.groupBox2.Controls.Add(this.MD_CHECK_REMOTEMESSAGE);
             this.groupBox2.Controls.Add(this.MD_CHECK_TESTREPORT);
             this.groupBox2.Controls.Add(this.MD_CHECK_EVENTMESSAGE);
-            this.groupBox2.Controls.Add(this.button1);
-            this.groupBox2.Controls.Add(this.button4);
+            this.groupBox2.Controls.Add(this.cmdDeselectAllMD);
+            this.groupBox2.Controls.Add(this.cmdSelectAllMD);
             this.groupBox2.Controls.Add(this.MD_CHECK_GUARDMESSAGE);
             this.groupBox2.Controls.Add(this.MD_CHECK_TESTMESSAGE);
             this.groupBox2.Controls.Add(this.MD_CHECK_METALMESSAGE);
@@ -926,25 +926,25 @@ namespace ServerTestGUI
             this.MD_CHECK_EVENTMESSAGE.UseVisualStyleBackColor = true;
             this.MD_CHECK_EVENTMESSAGE.CheckedChanged += new System.EventHandler(this.CheckedChanged);
             // 
-            // button1
+            // cmdDeselectAllMD
             // 
-            this.button1.Location = new System.Drawing.Point(588, 75);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(81, 23);
-            this.button1.TabIndex = 9;
-            this.button1.Text = "Deselect All";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click_2);
+            this.cmdDeselectAllMD.Location = new System.Drawing.Point(588, 75);
+            this.cmdDeselectAllMD.Name = "cmdDeselectAllMD";
+            this.cmdDeselectAllMD.Size = new System.Drawing.Size(81, 23);
+            this.cmdDeselectAllMD.TabIndex = 9;
+            this.cmdDeselectAllMD.Text = "Deselect All";
+            this.cmdDeselectAllMD.UseVisualStyleBackColor = true;
+            this.cmdDeselectAllMD.Click += new System.EventHandler(this.cmdDeselectAllMD_Click);
             // 
-            // button4
+            // cmdSelectAllMD
             // 
-            this.button4.Location = new System.Drawing.Point(489, 75);
-            this.button4.Name = "button4";
-            this.button4.Size = new System.Drawing.Size(81, 23);
-            this.button4.TabIndex = 8;
-            this.button4.Text = "Select All";
-            this.button4.UseVisualStyleBackColor = true;
-            this.button4.Click += new System.EventHandler(this.button4_Click_2);
+            this.cmdSelectAllMD.Location = new System.Drawing.Point(489, 75);
+            this.cmdSelectAllMD.Name = "cmdSelectAllMD";
+            this.cmdSelectAllMD.Size = new System.Drawing.Size(81, 23);
+            this.cmdSelectAllMD.TabIndex = 8;
+            this.cmdSelectAllMD.Text = "Select All";
+            this.cmdSelectAllMD.UseVisualStyleBackColor = true;
+            this.cmdSelectAllMD.Click += new System.EventHandler(this.cmdSelectAllMD_Click);
             // 
             // MD_CHECK_GUARDMESSAGE
             // 
@@ -1062,7 +1062,7 @@ namespace ServerTestGUI
             this.MD_FOLDERPATH.Size = new System.Drawing.Size(424, 20);
             this.MD_FOLDERPATH.TabIndex = 0;
             this.MD_FOLDERPATH.Text = "..\\xml\\reports\\";
-            this.MD_FOLDERPATH.TextChanged += new System.EventHandler(this.textBox9_TextChanged);
+            this.MD_FOLDERPATH.TextChanged += new System.EventHandler(this.MD_FOLDERPATH_TextChanged);
             // 
             // mdReportFolderPath
             // 
@@ -1276,7 +1276,7 @@ namespace ServerTestGUI
             this.CW_FOLDERPATH.Size = new System.Drawing.Size(440, 20);
             this.CW_FOLDERPATH.TabIndex = 0;
             this.CW_FOLDERPATH.Text = "..\\xml\\reports\\";
-            this.CW_FOLDERPATH.TextChanged += new System.EventHandler(this.textBox10_TextChanged);
+            this.CW_FOLDERPATH.TextChanged += new System.EventHandler(this.CW_FOLDERPATH_TextChanged);
             // 
             // cmdReportBrowse
             // 
@@ -1385,8 +1385,7 @@ namespace ServerTestGUI
 
         private const int totalFieldIndex = 0;
         /// <summary>
-        /// Capacity of each ring buffer of recent messages. The wrap in get_EWK_XML_String and
-        /// get_MD_XML_String is written as 19, so this value and that literal change together.
+        /// Capacity of each ring buffer of recent messages.
         /// </summary>
         private const int XML_STRING_SIZE = 20;
 
@@ -2039,7 +2038,7 @@ namespace ServerTestGUI
 
         private void cmdStartButton_Click(object sender, System.EventArgs e)
         {
-            if (server.ToString() != null)
+            if (server != null)
             {
 
                 bool ret = server.startMonitoring();
@@ -2135,8 +2134,7 @@ namespace ServerTestGUI
             {
 
                 report.getDocTypeStringParam();
-                String docType = "";
-                docType = report.getDocTypeString();
+                String docType = report.getDocTypeString();
 
                 String name = null;
 
@@ -2157,8 +2155,8 @@ namespace ServerTestGUI
                             switch (i)
                             {
                                 case 0:
-                                    bool isMD3000 = report.getTestMessageElement(name);
-                                    if (isMD3000 == true)
+                                    bool hasFlipper = report.getTestMessageElement(name);
+                                    if (hasFlipper == true)
                                     {
                                         m_isMD3000 = false;
                                     }
@@ -2270,7 +2268,7 @@ namespace ServerTestGUI
             m_countEwkStatus = 0;
             m_countEwkFinalRep = 0;
             m_countEwkIntermediateRep = 0;
-            m_countEwkErrorMsg = 0; ;
+            m_countEwkErrorMsg = 0;
             m_countEwkIndivWeight = 0;
             m_countEwkRandomSample = 0;
             m_countEwkAnyReport = 0;
@@ -2515,7 +2513,7 @@ namespace ServerTestGUI
             }
         }
 
-        private void textBox9_TextChanged(object sender, EventArgs e)
+        private void MD_FOLDERPATH_TextChanged(object sender, EventArgs e)
         {
             cmdFileApply.Enabled = true;
             changes_made = true;
@@ -2751,7 +2749,7 @@ namespace ServerTestGUI
 
         // Textbox-Handler
 
-        private void textBox10_TextChanged(object sender, EventArgs e)
+        private void CW_FOLDERPATH_TextChanged(object sender, EventArgs e)
         {
             cmdFileApply.Enabled = true;
             changes_made = true;
@@ -2777,9 +2775,6 @@ namespace ServerTestGUI
         /// </summary>
         private void XMLServerTabMain_SelectedIndexChanged(object sender, EventArgs e)
         {
-            TabControl tabControl = (TabControl)sender;
-            int Idx = tabControl.SelectedIndex;
-
             // Ask if client wants to make changes...
             if (changes_made == true)
             {
@@ -2840,31 +2835,7 @@ namespace ServerTestGUI
             }
         }
 
-        private void textBox9_TextChange(object sender, EventArgs e)
-        {
-            cmdFileApply.Enabled = true;
-            changes_made = true;
-        }
-
-        private void mdReportFolderPath_Clicked(object sender, EventArgs e)
-        {
-            folderBrowserDialog1.Description = "";
-            DialogResult result = folderBrowserDialog1.ShowDialog(this);
-
-            if (result != DialogResult.Cancel)
-            {
-                MD_FOLDERPATH.Text = folderBrowserDialog1.SelectedPath;
-
-                changes_made = true;
-                cmdFileApply.Enabled = true;
-            }
-            else
-            {
-                // User aborted
-            }
-        }
-
-        private void button4_Click_2(object sender, EventArgs e)
+        private void cmdSelectAllMD_Click(object sender, EventArgs e)
         {
             MD_CHECK_ANYREPORT.Checked = true;
             MD_CHECK_ERRORMESSAGE.Checked = true;
@@ -2880,7 +2851,7 @@ namespace ServerTestGUI
             MD_CHECK_WARNINGMESSAGE.Checked = true;
         }
 
-        private void button1_Click_2(object sender, EventArgs e)
+        private void cmdDeselectAllMD_Click(object sender, EventArgs e)
         {
             MD_CHECK_ANYREPORT.Checked = false;
             MD_CHECK_ERRORMESSAGE.Checked = false;
@@ -2928,7 +2899,7 @@ namespace ServerTestGUI
             {
                 if (i < 0)
                 {
-                    i = 19;
+                    i = XML_STRING_SIZE - 1;
                 }
 
                 temp += EWK_XML_String[i];
@@ -2973,7 +2944,7 @@ namespace ServerTestGUI
             {
                 if (i < 0)
                 {
-                    i = 19;
+                    i = XML_STRING_SIZE - 1;
                 }
 
                 temp += MD_XML_String[i];
@@ -3080,7 +3051,7 @@ namespace ServerTestGUI
 
         /// <summary>
         /// True when the last classified report came from a metal detector. It also decides which
-        /// buffer Clear empties and which table getXMLIndex searches.
+        /// buffer setText fills and which table getXMLIndex searches.
         /// </summary>
         private bool m_isMD3000;
 
@@ -3157,8 +3128,8 @@ namespace ServerTestGUI
         private System.Windows.Forms.GroupBox groupBox3;
         private System.Windows.Forms.GroupBox groupBox6;
         private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Button button4;
+        private System.Windows.Forms.Button cmdDeselectAllMD;
+        private System.Windows.Forms.Button cmdSelectAllMD;
         private System.Windows.Forms.CheckBox MD_CHECK_GUARDMESSAGE;
         private System.Windows.Forms.CheckBox MD_CHECK_TESTMESSAGE;
         private System.Windows.Forms.CheckBox MD_CHECK_METALMESSAGE;

@@ -206,10 +206,10 @@ namespace Tests
                 selectTab(2);
 
                 Ui.Click(gui, "cmdDeselectAll");
-                Ui.Click(gui, "button1");
+                Ui.Click(gui, "cmdDeselectAllMD");
                 Assert.All(checkBoxes(), c => Assert.False(c));
                 Ui.Click(gui, "cmdSelectAll");
-                Ui.Click(gui, "button4");
+                Ui.Click(gui, "cmdSelectAllMD");
                 Assert.All(checkBoxes(), c => Assert.True(c));
                 Ui.Click(gui, "cmdDeselectAll");
                 Ui.Click(gui, "cmdFileCancel");
