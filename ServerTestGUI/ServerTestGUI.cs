@@ -2086,9 +2086,7 @@ namespace ServerTestGUI
             clearFields();
 
             clear_MD_XML_String();
-            m_MD_XML_String_pos = 0;
             clear_EWK_XML_String();
-            m_EWK_XML_String_pos = 0;
         }
 
         #endregion
